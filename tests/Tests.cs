@@ -86,16 +86,16 @@ public class DressingRoomTests {
 	}
 
 	[Theory]
-	[InlineData(0, "ShirtOwn", "ShirtNo", "2 Shirts")]
-	[InlineData(3, "HatOwn", "HatNo", "2 Hats")]
-	public void YesUnlocksTheItemOfTheActivePanel(int panel, string own, string key, string screen)
+	[InlineData(0, "ShirtOwn1", "ShirtNo", 1, "1 Shirts")]
+	[InlineData(3, "HatOwn2", "HatNo", 2, "2 Hats")]
+	public void YesUnlocksTheItemOfTheActivePanel(int panel, string own, string key, int item, string screen)
 	{
 		room.MainPanelFunction(panel);
-		room.ShirtsBtnFun(2);
+		room.ShirtsBtnFun(1);
 		room.HatsBtnFun(2);
 		room.UnlockYesFunction();
-		Assert.Equal(1, PlayerPrefs.GetInt(own + 2));
-		Assert.Equal(2, PlayerPrefs.GetInt(key));
+		Assert.Equal(1, PlayerPrefs.GetInt(own));
+		Assert.Equal(item, PlayerPrefs.GetInt(key));
 		Assert.Equal(panel == 0, PlayerPrefs.HasKey("ShirtNo"));
 		Assert.False(room.UnlockPanel.gameObject.activeSelf);
 		Assert.Contains("Analytics screen: " + screen + "\nRewarded video requested", log.ToString());
