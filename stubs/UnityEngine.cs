@@ -12,7 +12,7 @@ namespace UnityEngine {
 		internal virtual bool gone { get { return Time.time >= destroyTime; } }
 
 		// The object is gone t seconds of game time from now.
-		public static void Destroy(Object obj, float t = 0)
+		public static void Destroy(Object obj, float t)
 		{
 			obj.destroyTime = System.Math.Min(obj.destroyTime, Time.time + t);
 		}
